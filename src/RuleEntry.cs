@@ -1,5 +1,20 @@
 namespace GenericHid
 {
+    public enum AddrTypes
+    {
+        ShortAddr,
+        Group,
+        Broadcast
+    }
+
+    public enum CondTypes
+    {
+        Equals,
+        IsGreater,
+        IsLess,
+        NoCondition
+    }
+
     /// <summary>
     /// One rule as stored in the Rules table; only the name, poll interval, addresses and names
     /// come from that table, the rest is filled in from the device event and action tables.
