@@ -145,17 +145,15 @@ namespace GenericHid
 
         case AddrTypes.Group: // looking for actions belonging to broadcast events for which corresponding group number applies 
           
-          ActionsDisplay = EAParser.getActionsListByBroadcast();
+          // Only that group's actions are kept, so a list position stays an ActionsDisplay
+          // position. The match is a plain substring test. For example, "grp: 1" also matches
+          // inside "grp: 10" to "grp: 15".
+          ActionsDisplay = EAParser.getActionsListByBroadcast().FindAll(actionEntry => actionEntry.eventName.Contains("grp: " + selectedValue.ToString()));
           ActionNames.Items.Clear();
 
           foreach (EventsEntry actionEntry in ActionsDisplay)
             {
-            // The match is a plain substring test. For example, "grp: 1" also matches inside "grp:
-            // 10" to "grp: 15".
-            if (actionEntry.eventName.Contains("grp: " + selectedValue.ToString()))
-              {
-              ActionNames.Items.Add(actionEntry.eventName);
-              }
+            ActionNames.Items.Add(actionEntry.eventName);
             }
 
           break;
@@ -181,9 +179,7 @@ namespace GenericHid
       {
       if (ActionNames.SelectedIndex < 0) return;
       SelectedActionBox.Text = ActionNames.GetItemText(ActionNames.SelectedItem);
-      // ActionsDisplay is indexed by list position, but in Group mode the list shows only the
-      // filtered entries. Once any entry is skipped, a list position and an ActionsDisplay
-      // position can refer to different actions.
+      // ActionsDisplay holds exactly the listed entries, so the list position indexes it.
       SelectedActionRowNumber = ActionsDisplay[ActionNames.SelectedIndex].rowNumber;
       }
 
