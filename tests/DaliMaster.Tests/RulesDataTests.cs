@@ -37,5 +37,45 @@ namespace DaliMaster.Tests
             Assert.Equal(0x05, list[0].actionCmd);
             Assert.False(list[1].executable);
         }
+
+        [Fact]
+        public void TableAndRuleListStayInStep()
+        {
+            DaliRulesData rules = new DaliRulesData(Catalogue());
+            rules.UpdateFromList(new List<RuleEntry> { Rule("Actual level", "Set level") });
+            rules.AppendFromList(new List<RuleEntry> { Rule("Actual level", "Off") });
+            Assert.Equal(new[] { "Set level", "Off" }, rules.GetRulesList().ConvertAll(r => r.actionName));
+            rules.RemoveRule(0);
+            Assert.Equal("Off", Assert.Single(rules.GetRulesList()).actionName);
+
+            string path = System.IO.Path.GetTempFileName();
+            rules.GetDataSet().WriteXml(path, XmlWriteMode.WriteSchema);
+            DaliRulesData loaded = new DaliRulesData(Catalogue());
+            loaded.UpdateFromXML(path);
+            RuleEntry rule = Assert.Single(loaded.GetRulesList());
+            Assert.True(rule.executable);
+            Assert.Equal(AddrTypes.ShortAddr, rule.addrType);
+
+            System.Windows.Forms.DataGridView grid = new System.Windows.Forms.DataGridView();
+            new DaliRulesView(grid).UpdateWithDataSet(loaded.GetDataSet());
+            Assert.Same(loaded.GetDataSet().Tables["Rules"], grid.DataSource);
+        }
+
+        [Fact]
+        public void DevicesViewFiltersEventsAndActionsToOneDevice()
+        {
+            System.Windows.Forms.Form form = new System.Windows.Forms.Form();
+            System.Windows.Forms.DataGridView[] grids = { new System.Windows.Forms.DataGridView(), new System.Windows.Forms.DataGridView(), new System.Windows.Forms.DataGridView() };
+            form.Controls.AddRange(grids);
+            form.Show();
+            DaliDevicesView view = new DaliDevicesView(grids[0], grids[1], grids[2]);
+            view.UpdateWithDataSet(Catalogue());
+            view.SetViewToDevice(3);
+            Assert.Equal(4, grids[0].Rows.Count - 1);
+            Assert.Equal(4, grids[1].Rows.Count - 1);
+            Assert.Equal("Off grp: 0", grids[1].Rows[0].Cells["Name"].Value);
+            Assert.Equal(0, grids[2].Rows.Count - 1);
+            form.Close();
+        }
     }
 }
