@@ -858,6 +858,51 @@ namespace GenericHid
 
         }
 
+        /// <summary>
+        /// One demo step: the hue moves on by the step shown, and each channel is sent only when
+        /// its level changed, except on the first tick after Start, which sends all three.
+        /// </summary>
+        private void timerColorDemo_Tick(object sender, EventArgs e)
+        {
+            byte ret_data, ret_stat;
+            // Saturation, value and step are read from the bars as their boxes show them.
+            int step = vScrollBarDemoStep.Maximum + 1 - vScrollBarDemoStep.Value;
+            double saturation = (100 - vScrollBarDemoSat.Value) / 100.0;
+            double value = (100 - vScrollBarDemoVal.Value) / 100.0;
+
+            hue360 = (hue360 + step) % 360;
+            Color color = ColorFromHSV(hue360, saturation, value);
+
+            // Capped at 0xFE as ColorDial caps them.
+            byte level1 = (color.R < 0xFF) ? color.R : (byte)0xFE;
+            byte level2 = (color.G < 0xFF) ? color.G : (byte)0xFE;
+            byte level3 = (color.B < 0xFF) ? color.B : (byte)0xFE;
+
+            arc1_changed = (level1 != Value_ARC1);
+            arc2_changed = (level2 != Value_ARC2);
+            arc3_changed = (level3 != Value_ARC3);
+            Value_ARC1 = level1;
+            Value_ARC2 = level2;
+            Value_ARC3 = level3;
+
+            if (arc1_changed || !first_arc1_change)
+            {
+                WriteToDali(Address_ARC1, Value_ARC1, false, true, out ret_data, out ret_stat);
+                first_arc1_change = true;
+            }
+            if (arc2_changed || !first_arc2_change)
+            {
+                WriteToDali(Address_ARC2, Value_ARC2, false, true, out ret_data, out ret_stat);
+                first_arc2_change = true;
+            }
+            if (arc3_changed || !first_arc3_change)
+            {
+                WriteToDali(Address_ARC3, Value_ARC3, false, true, out ret_data, out ret_stat);
+                first_arc3_change = true;
+            }
+            update_ARC_Levels();
+        }
+
         private void ColorDial_Click(object sender, EventArgs e)
         {
             colorDialog1.Color = Color.FromArgb(255, Value_ARC1, Value_ARC2, Value_ARC3);
@@ -905,6 +950,16 @@ namespace GenericHid
 
 
         private void buttonQueryOnce_Click(object sender, EventArgs e)
+        {
+            daliQuery();
+        }
+
+        private void checkBox_Enable_Query_CheckedChanged(object sender, EventArgs e)
+        {
+            timer_query_level.Enabled = checkBox_Enable_Query.Checked;
+        }
+
+        private void timer_query_level_Tick(object sender, EventArgs e)
         {
             daliQuery();
         }

@@ -308,6 +308,11 @@ namespace GenericHid
         new dali_cmd("REMOVE FROM GROUP 15", dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_15, 0x01, 0x7F, false, true, false)
     };
 
+        public DaliForm()
+        {
+            InitializeComponent();
+        }
+
     #region Dispose
         /// <summary>
         /// Clean up any resources being used.
