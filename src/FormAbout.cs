@@ -12,7 +12,7 @@ namespace GenericHid
       {
       InitializeComponent();
 
-      labelProduct.Text = Application.ProductName + "\r\nVersion " + Application.ProductVersion;
+      labelProduct.Text = Application.ProductName + "\r\nVersion " + GetType().Assembly.GetName().Version;
       }
 
     private void InitializeComponent()

@@ -31,7 +31,8 @@ namespace GenericHid
                 Array.Sort(files);
                 foreach (string file in files)
                 {
-                    if (index < devicePathName.Length && FileIO.IsPresent(file))
+                    // A name starting with a dot is a device file still being written.
+                    if (index < devicePathName.Length && !Path.GetFileName(file).StartsWith(".") && FileIO.IsPresent(file))
                     {
                         devicePathName[index++] = file;
                     }
