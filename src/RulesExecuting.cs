@@ -171,12 +171,15 @@ namespace GenericHid
 
             public static void Stop()
             {
+                // Holding commMutex keeps the aborts out of a frame, so no answer is left unread
+                // for the next query.
+                commMutex.WaitOne();
                 foreach (Thread th in threads)
                 {
-                    // Abort can hit a thread while it holds commMutex; the finally blocks then
-                    // release it.
                     th.Abort();
+                    th.Join();
                 }
+                commMutex.ReleaseMutex();
                 threads.Clear();
                 isRunning = false;
             }
