@@ -5,7 +5,7 @@ namespace GenericHid
   {
     public class FormAbout : Form
     {
-      private Label labelProduct;
+      protected Label labelProduct;
       private Button buttonOk;
 
     public FormAbout()

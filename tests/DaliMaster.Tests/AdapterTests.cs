@@ -175,6 +175,24 @@ namespace DaliMaster.Tests
         }
 
         [Fact]
+        public void DiscoveryStopsWithTheErrorDialogWhenTheBusIsFull()
+        {
+            Open("6", "tabDevDiscovery");
+            for (uint address = 0; address < 64; address++)
+            {
+                FormDriver.Call(form, "createNewPlaceInDeviceList", address);
+            }
+            Button discover = Get<Button>("buttonDiscover");
+            Form shown = FormDriver.CloseDialogOf(() =>
+            {
+                discover.PerformClick();
+                PumpUntil(() => discover.Enabled);
+            });
+            Assert.Equal("Too many DALI devices on the bus. Discovery terminated.", FormDriver.Get<Label>(shown, "labelProduct").Text);
+            Assert.Equal(64, Get<DataGridView>("dataGridView1").RowCount);
+        }
+
+        [Fact]
         public void RemovalAndArrivalOfTheAdapterAreLogged()
         {
             Open("", "tabMonitor");

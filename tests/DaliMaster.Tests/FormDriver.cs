@@ -35,11 +35,37 @@ namespace DaliMaster.Tests
             return form;
         }
 
-        public static object[] Cast(this System.Collections.IList items)
+        public static object[] Cast(this System.Collections.ICollection items)
         {
             object[] all = new object[items.Count];
             items.CopyTo(all, 0);
             return all;
+        }
+
+        /// <summary>
+        /// Runs the action and closes the first dialog it opens, which is returned.
+        /// </summary>
+        public static Form CloseDialogOf(Action action)
+        {
+            Form dialog = null;
+            object[] before = Application.OpenForms.Cast();
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (dialog == null && open.Visible && Array.IndexOf(before, open) < 0)
+                    {
+                        dialog = open;
+                        open.Close();
+                        break;
+                    }
+                }
+            };
+            closer.Start();
+            action();
+            closer.Stop();
+            return dialog;
         }
 
         /// <summary>

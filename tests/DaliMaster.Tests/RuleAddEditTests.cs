@@ -75,19 +75,8 @@ namespace DaliMaster.Tests
             RuleAddEdit dialog = Open();
             FormDriver.Get<TextBox>(dialog, "RuleNameTextBox").Text = "";
             object[] args = { new RuleEntry(), null };
-            string shown = null;
-            Timer closer = new Timer { Interval = 100 };
-            closer.Tick += delegate
-            {
-                foreach (Form open in Application.OpenForms)
-                {
-                    if (open != dialog) { shown = open.Text; open.Close(); break; }
-                }
-            };
-            closer.Start();
-            FormDriver.Get<Button>(dialog, "RuleOk").PerformClick();
-            closer.Stop();
-            Assert.Equal("Error in user input", shown);
+            Form shown = FormDriver.CloseDialogOf(FormDriver.Get<Button>(dialog, "RuleOk").PerformClick);
+            Assert.Equal("Error in user input", shown.Text);
             Assert.Empty(rules);
 
             FormDriver.Call(dialog, "AssembleRuleEntry", args);
