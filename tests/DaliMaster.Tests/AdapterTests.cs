@@ -86,6 +86,8 @@ namespace DaliMaster.Tests
             Assert.Equal("03 99", Get<TextBox>("textBoxDaliCommandsSendHex").Text);
             Assert.Equal("OK", Get<TextBox>("textBoxDaliCommandsResponse").Text);
             Assert.Equal("2", Get<TextBox>("textBoxDaliCommandsResponseDec").Text);
+            object[] log = Log();
+            Assert.Equal(new object[] { " Output Report Data : 03 99 ", " Input  Report Data : 02 02 " }, new[] { log[log.Length - 2], log[log.Length - 1] });
 
             Get<RadioButton>("radioButtonDaliAddressBroadcast").Checked = true;
             send.PerformClick();
@@ -97,7 +99,9 @@ namespace DaliMaster.Tests
             Assert.Equal("No Answer", Get<TextBox>("textBoxDaliCommandsResponse").Text);
 
             commands.SelectedIndex = commands.Items.IndexOf("TERMINATE");
+            Get<CheckBox>("checkBoxTimestamp").Checked = true;
             send.PerformClick();
+            Assert.Matches(@"^\d\dh\d\dm\d\ds\d{3}ms : Output report \d+ has been written:$", (string)Log()[Log().Length - 2]);
             Assert.Equal("No Answer Expected", Get<TextBox>("textBoxDaliCommandsResponse").Text);
         }
 
