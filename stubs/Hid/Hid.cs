@@ -15,7 +15,6 @@ namespace GenericHid
             public Int32 Size;
             public UInt16 VendorID;
             public UInt16 ProductID;
-            public UInt16 VersionNumber;
         }
 
         public struct HIDP_CAPS
