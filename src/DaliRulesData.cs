@@ -69,9 +69,9 @@ namespace GenericHid
         public void RemoveRule(int RowNumber)
         {
             DataRow row = RulesSet.Tables["Rules"].Rows[RowNumber];
-            // Delete only marks the row; a row added since the last AcceptChanges is removed at
-            // once, otherwise it stays in Rows as Deleted.
-            row.Delete();
+            // Remove takes the row out of Rows even when it was already accepted, as one loaded from
+            // XML is, where Delete would only mark it; so row numbers stay those of RulesList.
+            RulesSet.Tables["Rules"].Rows.Remove(row);
             updateInternalList();
         }
         public DataSet GetDataSet()
@@ -91,8 +91,6 @@ namespace GenericHid
         {
             DataTable table = RulesSet.Tables["Rules"];
             int RowNumber;
-            // Declared outside the loop, so once one row fails every later row is also marked not
-            // executable.
             bool warning = false;
 
             EventActionParser eap = new EventActionParser(DevicesSet);
@@ -103,14 +101,27 @@ namespace GenericHid
             RulesList.Clear();
             for (RowNumber = 0; RowNumber < table.Rows.Count; RowNumber++)
             {
+                // A row deleted in the bound grid stays in Rows as Deleted and holds no rule.
+                if (table.Rows[RowNumber].RowState == DataRowState.Deleted) continue;
+
+                // Each row starts without a warning, so a failed row marks only itself.
+                warning = false;
                 RuleEntry entry = new RuleEntry();
-                entry.ruleName = (string)table.Rows[RowNumber]["Rule_Name"];
-                entry.pollInterval = (int)table.Rows[RowNumber]["Poll_Interval"];
-                entry.eventName = (string)table.Rows[RowNumber]["Event_Name"];
-                entry.eventAddr = (byte)table.Rows[RowNumber]["Event_Addr"];
-                entry.actionName = (string)table.Rows[RowNumber]["Action_Name"];
-                entry.addrType = (AddrTypes)table.Rows[RowNumber]["Action_Addr_Type"];
-                entry.actionAddr = (byte)table.Rows[RowNumber]["Action_Addr"];
+                try
+                {
+                    entry.ruleName = (string)table.Rows[RowNumber]["Rule_Name"];
+                    entry.pollInterval = (int)table.Rows[RowNumber]["Poll_Interval"];
+                    entry.eventName = (string)table.Rows[RowNumber]["Event_Name"];
+                    entry.eventAddr = (byte)table.Rows[RowNumber]["Event_Addr"];
+                    entry.actionName = (string)table.Rows[RowNumber]["Action_Name"];
+                    entry.addrType = (AddrTypes)table.Rows[RowNumber]["Action_Addr_Type"];
+                    entry.actionAddr = (byte)table.Rows[RowNumber]["Action_Addr"];
+                }
+                catch (Exception)
+                {
+                    // An empty cell, from the grid or an element missing in the XML, is DBNull.
+                    warning = true;
+                }
 
                 int deviceId = eap.getDeviceIDbyAddr(entry.eventAddr);
                 int eventId = eap.getEventIDbyDeviceID(deviceId);
@@ -164,13 +175,13 @@ namespace GenericHid
                     warning = true;
                 }
 
-                // Actions are searched under the same device as the event, found by the event
-                // address.
+                // Actions are searched under the device at the action address; group and broadcast
+                // actions under the entry with address 255, as RuleAddEdit lists them.
                 bool actionExist = false;
                 int actionRowNumberSelected = -1;
 
                 //Hledani v tabulce akci v seznamu eventsList knihovny EventActionParser
-                int actionId = eap.getActionIDbyDeviceID(deviceId);
+                int actionId = eap.getActionIDbyDeviceID(eap.getDeviceIDbyAddr(entry.addrType == AddrTypes.ShortAddr ? entry.actionAddr : 255));
                 List<EventsEntry> actionsList = eap.getActionsListByActions_Id(actionId);
 
                 foreach (EventsEntry itemAction in actionsList)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace GenericHid
@@ -115,12 +116,13 @@ namespace GenericHid
 
     private void ActionAddrNum_ValueChanged(object sender, EventArgs e)
       {
-      if (AddrRadioBtn.Checked) UpdateActionNames(ActionAddrNum.Value, ActionNames,ActionAddrType); 
+      // RadioButtons_CheckedChanged also clears the action chosen from the list it replaces.
+      if (AddrRadioBtn.Checked) RadioButtons_CheckedChanged(null, null); 
       }
 
     private void ActionGroupNum_ValueChanged(object sender, EventArgs e)
       {
-      if (GroupRadioBtn.Checked)  UpdateActionNames(ActionGroupNum.Value, ActionNames,ActionAddrType);
+      if (GroupRadioBtn.Checked)  RadioButtons_CheckedChanged(null, null);
       }
 
 
@@ -146,9 +148,8 @@ namespace GenericHid
         case AddrTypes.Group: // looking for actions belonging to broadcast events for which corresponding group number applies 
           
           // Only that group's actions are kept, so a list position stays an ActionsDisplay
-          // position. The match is a plain substring test. For example, "grp: 1" also matches
-          // inside "grp: 10" to "grp: 15".
-          ActionsDisplay = EAParser.getActionsListByBroadcast().FindAll(actionEntry => actionEntry.eventName.Contains("grp: " + selectedValue.ToString()));
+          // position. The number must end at a word boundary, so "grp: 1" does not match "grp: 10".
+          ActionsDisplay = EAParser.getActionsListByBroadcast().FindAll(actionEntry => Regex.IsMatch(actionEntry.eventName, "grp: " + selectedValue.ToString() + @"\b"));
           ActionNames.Items.Clear();
 
           foreach (EventsEntry actionEntry in ActionsDisplay)

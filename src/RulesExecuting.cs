@@ -56,7 +56,9 @@ namespace GenericHid
                     condition = true;
                 }
 
-                if (condition)
+                // Only status 2 is a valid answer; without one temp holds no value of the event, so
+                // nothing is sent.
+                if (condition && STATUS == 2)
                 {
                     byte commandSent = rule.actionCmd;
 

@@ -87,6 +87,10 @@ namespace DaliMaster.Tests
             Choose(dialog, "EventNames", 0);
             FormDriver.Call(dialog, "AssembleRuleEntry", args);
             Assert.Equal("Select an Action first", args[1]);
+            Choose(dialog, "ActionNames", 0);
+            FormDriver.Get<NumericUpDown>(dialog, "ActionAddrNum").Value = 2;
+            FormDriver.Call(dialog, "AssembleRuleEntry", args);
+            Assert.Equal("Select an Action first", args[1]);
             dialog.Close();
         }
     }

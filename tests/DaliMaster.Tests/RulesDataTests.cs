@@ -23,10 +23,15 @@ namespace DaliMaster.Tests
         }
 
         [Fact]
-        public void RuleFromCatalogueIsExecutableWithItsBytesAndUnknownEventIsNot()
+        public void RulesFromCatalogueAreExecutableWithTheirBytesAndUnresolvedOnesAreNot()
         {
             DaliRulesData rules = new DaliRulesData(Catalogue());
-            rules.UpdateFromList(new List<RuleEntry> { Rule("Level above 100", "Recall max level"), Rule("No such event", "Off") });
+            RuleEntry group = Rule("Actual level", "Recall max level grp: 1");
+            group.addrType = AddrTypes.Group;
+            rules.UpdateFromList(new List<RuleEntry> { Rule("Level above 100", "Recall max level"), Rule("No such event", "Off"), group });
+            DataTable table = rules.GetDataSet().Tables["Rules"];
+            table.Rows.Add(table.NewRow());
+            rules.updateInternalList();
 
             List<RuleEntry> list = rules.GetRulesList();
             Assert.True(list[0].executable);
@@ -36,6 +41,9 @@ namespace DaliMaster.Tests
             Assert.Equal(100, list[0].condValue);
             Assert.Equal(0x05, list[0].actionCmd);
             Assert.False(list[1].executable);
+            Assert.True(list[2].executable);
+            Assert.Equal(0x05, list[2].actionCmd);
+            Assert.False(list[3].executable);
         }
 
         [Fact]
@@ -59,6 +67,18 @@ namespace DaliMaster.Tests
             System.Windows.Forms.DataGridView grid = new System.Windows.Forms.DataGridView();
             new DaliRulesView(grid).UpdateWithDataSet(loaded.GetDataSet());
             Assert.Same(loaded.GetDataSet().Tables["Rules"], grid.DataSource);
+
+            // Rows a caller has accepted, removed by RemoveRule or deleted in the grid.
+            loaded.AppendFromList(new List<RuleEntry> { Rule("Actual level", "Set level") });
+            loaded.GetDataSet().AcceptChanges();
+            loaded.RemoveRule(0);
+            loaded.RemoveRule(0);
+            Assert.Empty(loaded.GetRulesList());
+            loaded.UpdateFromXML(path);
+            loaded.GetDataSet().AcceptChanges();
+            loaded.GetDataSet().Tables["Rules"].DefaultView.Delete(0);
+            loaded.updateInternalList();
+            Assert.Empty(loaded.GetRulesList());
         }
 
         [Fact]

@@ -31,12 +31,12 @@ namespace DaliMaster.Tests
         }
 
         /// <summary>
-        /// Runs one rule from the catalogue, event at gear 0 and action to gear 1, for a while.
+        /// Runs one rule from the catalogue, event at gear 0 unless given and action to gear 1, for a while.
         /// </summary>
-        void RunRule(string eventName, string actionName, Action whileRunning = null)
+        void RunRule(string eventName, string actionName, Action whileRunning = null, byte eventAddr = 0)
         {
             DaliRulesData rules = new DaliRulesData(RulesDataTests.Catalogue());
-            rules.UpdateFromList(new List<RuleEntry> { new RuleEntry { ruleName = "r", pollInterval = 50, eventAddr = 0,
+            rules.UpdateFromList(new List<RuleEntry> { new RuleEntry { ruleName = "r", pollInterval = 50, eventAddr = eventAddr,
                 eventName = eventName, actionName = actionName, addrType = AddrTypes.ShortAddr, actionAddr = 1 } });
             RulesExecuting.Scheduler.AddRule(rules.GetRulesList()[0]);
             RulesExecuting.Scheduler.Run();
@@ -62,7 +62,7 @@ namespace DaliMaster.Tests
         }
 
         [Fact]
-        public void ConditionalRuleActsOnlyWhenItsConditionHolds()
+        public void RuleActsOnlyOnAnAnswerThatMeetsItsCondition()
         {
             Level(0, 100);
             Level(1, 10);
@@ -70,6 +70,9 @@ namespace DaliMaster.Tests
             Assert.Equal(10, Level(1));
             Level(0, 101);
             RunRule("Level above 100", "Recall max level");
+            Assert.Equal(254, Level(1));
+            // No gear answers at short address 2.
+            RunRule("Actual level", "Set level", null, 2);
             Assert.Equal(254, Level(1));
         }
     }
