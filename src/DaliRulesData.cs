@@ -69,8 +69,8 @@ namespace GenericHid
         public void RemoveRule(int RowNumber)
         {
             DataRow row = RulesSet.Tables["Rules"].Rows[RowNumber];
-            // Remove takes the row out of Rows even when it was already accepted, as one loaded from
-            // XML is, where Delete would only mark it; so row numbers stay those of RulesList.
+            // Remove takes the row out of Rows even after AcceptChanges, where Delete would only
+            // mark it; so row numbers stay those of RulesList.
             RulesSet.Tables["Rules"].Rows.Remove(row);
             updateInternalList();
         }
