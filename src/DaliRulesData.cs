@@ -176,13 +176,13 @@ namespace GenericHid
                 }
 
                 // Actions are searched under the device at the action address; group and broadcast
-                // actions under the entry with address 255, as RuleAddEdit lists them.
+                // actions among the broadcast ones, as RuleAddEdit lists them.
                 bool actionExist = false;
                 int actionRowNumberSelected = -1;
 
                 //Hledani v tabulce akci v seznamu eventsList knihovny EventActionParser
-                int actionId = eap.getActionIDbyDeviceID(eap.getDeviceIDbyAddr(entry.addrType == AddrTypes.ShortAddr ? entry.actionAddr : 255));
-                List<EventsEntry> actionsList = eap.getActionsListByActions_Id(actionId);
+                int actionId = eap.getActionIDbyDeviceID(eap.getDeviceIDbyAddr(entry.actionAddr));
+                List<EventsEntry> actionsList = (entry.addrType == AddrTypes.ShortAddr) ? eap.getActionsListByActions_Id(actionId) : eap.getActionsListByBroadcast();
 
                 foreach (EventsEntry itemAction in actionsList)
                 {
