@@ -31,13 +31,10 @@ namespace GenericHid
 
         public int GetSelectedDeviceRowID()
         {
-            int index;
-
             try
             {
                 // Any failure, such as no current cell, is reported as -1.
-                index = devices.CurrentCell.RowIndex;
-                return index;
+                return devices.CurrentCell.RowIndex;
             }
             catch
             {

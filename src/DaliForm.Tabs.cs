@@ -826,12 +826,9 @@ namespace GenericHid
                 Value_ARC3 = 0;
                 update_Address_ARC(); hue360 = 0;
                 update_ARC_Levels();
-                byte canfade1 = Address_ARC1;
-                byte canfade2 = Address_ARC2;
-                byte canfade3 = Address_ARC3;
-                WriteToDali(canfade1, Value_ARC1, false, true, out ret_data, out ret_stat);
-                WriteToDali(canfade2, Value_ARC2, false, true, out ret_data, out ret_stat);
-                WriteToDali(canfade3, Value_ARC3, false, true, out ret_data, out ret_stat);
+                WriteToDali(Address_ARC1, Value_ARC1, false, true, out ret_data, out ret_stat);
+                WriteToDali(Address_ARC2, Value_ARC2, false, true, out ret_data, out ret_stat);
+                WriteToDali(Address_ARC3, Value_ARC3, false, true, out ret_data, out ret_stat);
                 first_arc1_change = false;
                 first_arc2_change = false;
                 first_arc3_change = false;

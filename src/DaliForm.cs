@@ -123,7 +123,6 @@ namespace GenericHid
         private DataGridViewTextBoxColumn ColumnConnected;
         private CheckBox checkBoxRemove;
         private CheckBox checkBoxDAPC;
-    private DaliForm FrmMy;
 
     private bool myDeviceDetected;
     private FileStream fileStreamDeviceData;

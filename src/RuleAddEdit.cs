@@ -189,7 +189,6 @@ namespace GenericHid
 
     private void RuleOk_Click(object sender, EventArgs e)
       {
-      bool executable = false;
       RuleEntry ruleEntry = new RuleEntry();
       string error = "no error";
 
@@ -215,7 +214,6 @@ namespace GenericHid
     /// </summary>
     private bool AssembleRuleEntry( RuleEntry entry, out string error)
       {
-      bool executable = false;
       error = "unknown error";
 
       //--- copy rule
@@ -228,7 +226,7 @@ namespace GenericHid
       else
         {
         error = "Rule Name must not be empty";
-        return executable;
+        return false;
         }
 
       if (MsRadioBtn.Checked)      entry.pollInterval = (int) (PollIntervalNum.Value);
@@ -247,7 +245,7 @@ namespace GenericHid
       else
         {
         error = "Select an Event first";
-        return executable;
+        return false;
         }
 
       // Any failed cast from the event row lands in the catch. That includes a DBNull value or a
@@ -275,7 +273,7 @@ namespace GenericHid
           // Any condition text outside the four known words rejects the rule.
           default:
             error = "Error parsing condition type";
-            return executable;
+            return false;
 
           }
 
@@ -286,7 +284,7 @@ namespace GenericHid
       catch
         {
         error = "Parsing error in event";
-        return executable;
+        return false;
         }
 
 
@@ -316,7 +314,7 @@ namespace GenericHid
       else
         {
         error = "Select an Action first";
-        return executable;
+        return false;
         }
 
       try
@@ -329,15 +327,14 @@ namespace GenericHid
       catch
         {
         error = "Parsing error in action";
-        return executable;
+        return false;
         }
 
       entry.executable = true;
-      executable = true;
 
       
 
-      return executable;
+      return true;
       }
 
 

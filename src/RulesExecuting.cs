@@ -152,11 +152,8 @@ namespace GenericHid
             {
                 if (!isRunning)
                 {
-                    foreach (RuleEntry entryTemp in actualRules)
+                    foreach (RuleEntry entry in actualRules)
                     {
-                        // Copies the loop variable so each delegate captures its own rule, not the
-                        // shared one.
-                        RuleEntry entry = entryTemp; /* make local copy of pointer */
                         threads.Add(new Thread(delegate() { ExecuteRule(entry); }));
                         threads[threads.Count - 1].Name = entry.ruleName;
                         threads[threads.Count - 1].Start();
