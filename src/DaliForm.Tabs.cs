@@ -99,14 +99,14 @@ namespace GenericHid
                             {
                                 if (existing_device_found == false)
                                 {
-                                    createNewPlaceInDeviceList((byte)address_counter);
+                                    createNewPlaceInDeviceList(address_counter);
                                     // and query type
                                     findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_DEVICE_TYPE, out DALI_CMD, out DALI_DATA, out BStatus);
                                     DALI_CMD |= (byte)((address_counter) << 1);
                                     fail_ok = WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
                                     if (fail_ok == true)
                                     {
-                                        setDaliDeviceListType((byte)address_counter, retByte1);
+                                        setDaliDeviceListType(address_counter, retByte1);
                                     }
                                     // and query version
                                     findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_VERSION_NUMBER, out DALI_CMD, out DALI_DATA, out BStatus);
@@ -114,12 +114,12 @@ namespace GenericHid
                                     fail_ok = WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
                                     if (fail_ok == true)
                                     {
-                                        setDaliDeviceListVersion((byte)address_counter, retByte1);
+                                        setDaliDeviceListVersion(address_counter, retByte1);
                                     }
                                 }
                                 else
                                 {
-                                    setDaliDeviceListConnected((byte)address_counter, true);
+                                    setDaliDeviceListConnected(address_counter, true);
                                 }
                                 // A row now exists for this address, either matched or just
                                 // created, so row_c moves past it. A newly created row has to sit
@@ -130,7 +130,7 @@ namespace GenericHid
                             {
                                 if (existing_device_found == true)
                                 {
-                                    setDaliDeviceListConnected((byte)address_counter, false);
+                                    setDaliDeviceListConnected(address_counter, false);
 
                                     if (checkBoxRemove.Checked == true)
                                     {
@@ -730,7 +730,7 @@ namespace GenericHid
         {
             // 0xFE addresses all gear at once, so all three channels and the preview take the
             // single broadcast level.
-            Address_ARC_BC = (byte)0xFE;
+            Address_ARC_BC = 0xFE;
             Value_ARC_BC = (byte)(vScrollBar_ARC_BC.Maximum - vScrollBar_ARC_BC.Value);
             textBoxValue_ARC_BC.Text = Value_ARC_BC.ToString();
             Value_ARC1 = Value_ARC_BC;
