@@ -21,9 +21,9 @@ namespace GenericHid
             // the step. It is turned back on at the end only when the state is not IDLE, which is
             // how the sequence ends.
             timerDiscovery.Enabled = false;
-            Boolean BStatus;
+            Boolean responseExpected;
             byte DALI_CMD, DALI_DATA;
-            Boolean fail_ok;
+            Boolean answered;
             byte retByte1, retByte2;
             uint address_counter;
             byte address16;
@@ -41,16 +41,16 @@ namespace GenericHid
             {
                 case discovery_state.DISCOVERY_START:
                     // Terminate
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out BStatus);
-                    WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
+                    WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                     // Next step
                     discoveryState = discovery_state.DISCOVERY_TERMINATE;
                     timerDiscovery.Interval = 30;
                     break;
                 case discovery_state.DISCOVERY_TERMINATE:
                     // Initialise DALI
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_INITIALISE, out DALI_CMD, out DALI_DATA, out BStatus);
-                    WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_INITIALISE, out DALI_CMD, out DALI_DATA, out responseExpected);
+                    WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                     // Next step
                     discoveryState = discovery_state.DISCOVERY_INITIALISE;
                     timerDiscovery.Interval = 60;
@@ -61,11 +61,11 @@ namespace GenericHid
                         // if New Initialisation selected -> all existing DALI entries are deleted
                         clearDaliDeviceList();
                         // Reset data transfer register
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_DATA_TRANSFER_REGISTER_DTR, out DALI_CMD, out DALI_DATA, out BStatus);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_DATA_TRANSFER_REGISTER_DTR, out DALI_CMD, out DALI_DATA, out responseExpected);
                         // The list is cleared before DTR is loaded with 0xFF, which the next state
                         // stores as the short address by broadcast, so no stale rows survive a new
                         // initialisation.
-                        WriteToDali(DALI_CMD, 0xFF, BStatus, false, out retByte1, out retByte2);
+                        WriteToDali(DALI_CMD, 0xFF, responseExpected, false, out retByte1, out retByte2);
                         // Next step
                         discoveryState = discovery_state.DISCOVERY_RESET_DTR;
                         timerDiscovery.Interval = 30;
@@ -90,29 +90,29 @@ namespace GenericHid
                                 }
                             }
                             // Query potential device
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_CONTROL_GEAR, out DALI_CMD, out DALI_DATA, out BStatus);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_CONTROL_GEAR, out DALI_CMD, out DALI_DATA, out responseExpected);
                             // The short address goes into bits 1..6, and bit 0 of the table's
                             // command byte is kept. Address 5 adds 0x0A, and address 63 adds 0x7E.
                             DALI_CMD |= (byte)((address_counter) << 1);
-                            fail_ok = WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
-                            if (fail_ok == true)
+                            answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            if (answered == true)
                             {
                                 if (existing_device_found == false)
                                 {
                                     createNewPlaceInDeviceList(address_counter);
                                     // and query type
-                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_DEVICE_TYPE, out DALI_CMD, out DALI_DATA, out BStatus);
+                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_DEVICE_TYPE, out DALI_CMD, out DALI_DATA, out responseExpected);
                                     DALI_CMD |= (byte)((address_counter) << 1);
-                                    fail_ok = WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
-                                    if (fail_ok == true)
+                                    answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                                    if (answered == true)
                                     {
                                         setDaliDeviceListType(address_counter, retByte1);
                                     }
                                     // and query version
-                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_VERSION_NUMBER, out DALI_CMD, out DALI_DATA, out BStatus);
+                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_VERSION_NUMBER, out DALI_CMD, out DALI_DATA, out responseExpected);
                                     DALI_CMD |= (byte)((address_counter) << 1);
-                                    fail_ok = WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
-                                    if (fail_ok == true)
+                                    answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                                    if (answered == true)
                                     {
                                         setDaliDeviceListVersion(address_counter, retByte1);
                                     }
@@ -148,12 +148,12 @@ namespace GenericHid
                             address_counter++;
                         }
                         // Cleanup steps
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out BStatus);
-                        WriteToDali(DALI_CMD, DALI_DATA, BStatus, true, out retByte1, out retByte2);
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_INITIALISE, out DALI_CMD, out DALI_DATA, out BStatus);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
+                        WriteToDali(DALI_CMD, DALI_DATA, responseExpected, true, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_INITIALISE, out DALI_CMD, out DALI_DATA, out responseExpected);
                         // Unlike DISCOVERY_TERMINATE, initialise is sent here with 0xFF as data
                         // instead of the table's DALI_DATA.
-                        WriteToDali(DALI_CMD, 0xFF, BStatus, false, out retByte1, out retByte2);
+                        WriteToDali(DALI_CMD, 0xFF, responseExpected, false, out retByte1, out retByte2);
                         // Next step
                         discoveryGroupAddress = 15;
                         discoveryState = discovery_state.DISCOVERY_REMOVE_FROM_GROUP;
@@ -163,10 +163,10 @@ namespace GenericHid
                     break;
                 case discovery_state.DISCOVERY_RESET_DTR:
                     // Store DTR as Short Address with Broadcast
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_STORE_DTR_AS_SHORT_ADDRESS, out DALI_CMD, out DALI_DATA, out BStatus);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_STORE_DTR_AS_SHORT_ADDRESS, out DALI_CMD, out DALI_DATA, out responseExpected);
                     // ORing 0xFE sets address bits 1..7 to the broadcast pattern and keeps bit 0
                     // from the table's command byte.
-                    WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                    WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                     // Next step
                     discoveryState = discovery_state.DISCOVERY_STORE_DTR_AS_SHORT_ADDRESS;
                     timerDiscovery.Interval = 60;
@@ -174,8 +174,8 @@ namespace GenericHid
                 case discovery_state.DISCOVERY_STORE_DTR_AS_SHORT_ADDRESS:
                     // Initiate removing from all groups
                     discoveryGroupAddress = 0;
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_0, out DALI_CMD, out DALI_DATA, out BStatus);
-                    WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_0, out DALI_CMD, out DALI_DATA, out responseExpected);
+                    WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                     // Next step
                     discoveryState = discovery_state.DISCOVERY_REMOVE_FROM_GROUP;
                     timerDiscovery.Interval = 60;
@@ -185,64 +185,64 @@ namespace GenericHid
                     switch (discoveryGroupAddress)
                     {
                         case 1:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_1, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_1, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 2:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_2, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_2, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 3:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_3, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_3, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 4:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_4, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_4, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 5:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_5, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_5, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 6:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_6, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_6, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 7:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_7, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_7, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 8:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_8, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_8, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 9:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_9, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_9, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 10:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_10, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_10, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 11:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_11, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_11, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 12:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_12, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_12, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 13:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_13, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_13, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 14:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_14, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_14, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 15:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_15, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_15, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             break;
                         case 16:
                             // Upper is one past the largest 24-bit address. Current 0 against New
@@ -254,8 +254,8 @@ namespace GenericHid
                             discoverySearchAddrUpper = 0x1000000;
                             discoverySearchAddrLower = 0x0;
                             // Randomise
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_RANDOMISE, out DALI_CMD, out DALI_DATA, out BStatus);
-                            WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_RANDOMISE, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                             // Next step
                             discoveryState = discovery_state.DISCOVERY_SEARCH_ADDR;
                             timerDiscovery.Interval = 60;
@@ -272,30 +272,30 @@ namespace GenericHid
                     {
                         discoverySearchAddrCurrent &= 0xFFFF00;
                         discoverySearchAddrCurrent |= (discoverySearchAddrNew & 0x0000FF);
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_L, out DALI_CMD, out DALI_DATA, out BStatus);
-                        WriteToDali(DALI_CMD, (byte)(discoverySearchAddrCurrent & 0x0000FF), BStatus, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_L, out DALI_CMD, out DALI_DATA, out responseExpected);
+                        WriteToDali(DALI_CMD, (byte)(discoverySearchAddrCurrent & 0x0000FF), responseExpected, false, out retByte1, out retByte2);
                         timerDiscovery.Interval = 30;
                     }
                     else if ((discoverySearchAddrCurrent & 0x00FF00) != (discoverySearchAddrNew & 0x00FF00))
                     {
                         discoverySearchAddrCurrent &= 0xFF00FF;
                         discoverySearchAddrCurrent |= (discoverySearchAddrNew & 0x00FF00);
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_M, out DALI_CMD, out DALI_DATA, out BStatus);
-                        WriteToDali(DALI_CMD, (byte)((discoverySearchAddrCurrent & 0x00FF00) >> 8), BStatus, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_M, out DALI_CMD, out DALI_DATA, out responseExpected);
+                        WriteToDali(DALI_CMD, (byte)((discoverySearchAddrCurrent & 0x00FF00) >> 8), responseExpected, false, out retByte1, out retByte2);
                         timerDiscovery.Interval = 30;
                     }
                     else if ((discoverySearchAddrCurrent & 0xFF0000) != (discoverySearchAddrNew & 0xFF0000))
                     {
                         discoverySearchAddrCurrent &= 0x00FFFF;
                         discoverySearchAddrCurrent |= (discoverySearchAddrNew & 0xFF0000);
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_H, out DALI_CMD, out DALI_DATA, out BStatus);
-                        WriteToDali(DALI_CMD, (byte)((discoverySearchAddrCurrent & 0xFF0000) >> 16), BStatus, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_H, out DALI_CMD, out DALI_DATA, out responseExpected);
+                        WriteToDali(DALI_CMD, (byte)((discoverySearchAddrCurrent & 0xFF0000) >> 16), responseExpected, false, out retByte1, out retByte2);
                         timerDiscovery.Interval = 30;
                     }
                     else
                     {
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_COMPARE, out DALI_CMD, out DALI_DATA, out BStatus);
-                        fail_ok = WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_COMPARE, out DALI_CMD, out DALI_DATA, out responseExpected);
+                        answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
 
                         // At the top of the range, a reply means some gear without an address is
                         // still searching, and the window gets halved. No reply ends discovery.
@@ -303,7 +303,7 @@ namespace GenericHid
                         // and the compare there finally gets no answer.
                         if (discoverySearchAddrCurrent == 0xFFFFFF)
                         {
-                            if (fail_ok == true)
+                            if (answered == true)
                             {
                                 // With the full window in place, this is 0x1000000 / 2 = 0x800000.
                                 // The formula uses only the width and ignores Lower.
@@ -313,8 +313,8 @@ namespace GenericHid
                             else
                             {
                                 // Terminate as Two devices with same address
-                                findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out BStatus);
-                                WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                                findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
+                                WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                                 // Next step
                                 discoveryState = discovery_state.DISCOVERY_STOP;
                                 timerDiscovery.Interval = 30;
@@ -322,7 +322,7 @@ namespace GenericHid
                         }
                         else
                         {
-                            if (fail_ok == true)
+                            if (answered == true)
                             {
                                 // reduce upper bound
                                 discoverySearchAddrUpper = discoverySearchAddrCurrent;
@@ -340,10 +340,10 @@ namespace GenericHid
                                     // address16 is reused here to hold the address returned by
                                     // getNewDaliAddress.
                                     address16 = getNewDaliAddress();
-                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_PROGRAM_SHORT_ADDRESS, out DALI_CMD, out DALI_DATA, out BStatus);
+                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_PROGRAM_SHORT_ADDRESS, out DALI_CMD, out DALI_DATA, out responseExpected);
                                     // The short address goes into bits 1..6 with bit 0 set. For
                                     // example, address 3 is sent as 0x07.
-                                    WriteToDali(DALI_CMD, (byte)((address16 << 1) | 1), BStatus, false, out retByte1, out retByte2);
+                                    WriteToDali(DALI_CMD, (byte)((address16 << 1) | 1), responseExpected, false, out retByte1, out retByte2);
                                     discoveryState = discovery_state.DISCOVERY_PROGRAM_SHORT_ADDRESS;
                                     timerDiscovery.Interval = 30;
                                     }
@@ -351,8 +351,8 @@ namespace GenericHid
                                     {
                                         // Terminate 
                                         showErrorDialog("Too many DALI devices on the bus. Discovery terminated.");
-                                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out BStatus);
-                                        WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
+                                        WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                                         discoveryState = discovery_state.DISCOVERY_STOP;
                                         timerDiscovery.Interval = 30;
                                     }
@@ -392,9 +392,9 @@ namespace GenericHid
                     break;
                 case discovery_state.DISCOVERY_PROGRAM_SHORT_ADDRESS:
                     // Now query the device, should be at same address
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_SHORT_ADDRESS, out DALI_CMD, out DALI_DATA, out BStatus);
-                    fail_ok = WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
-                    if (fail_ok == true)
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_SHORT_ADDRESS, out DALI_CMD, out DALI_DATA, out responseExpected);
+                    answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                    if (answered == true)
                     {
                         // The reply holds the address in the bits it was programmed into, so
                         // shifting right by one undoes the encoding: 0x07 gives 3. dev_addr is a
@@ -407,14 +407,14 @@ namespace GenericHid
                         // Withdraw is sent only after the short address has been read back. The
                         // restarted search depends on this gear no longer answering compares. If
                         // the read-back fails, discovery stops instead.
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_WITHDRAW, out DALI_CMD, out DALI_DATA, out BStatus);
-                        WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_WITHDRAW, out DALI_CMD, out DALI_DATA, out responseExpected);
+                        WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                         discoveryState = discovery_state.DISCOVERY_GET_INFO;
                     }
                     else
                     {
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out BStatus);
-                        WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
+                        WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
                         discoveryState = discovery_state.DISCOVERY_STOP;
                     }
 
@@ -424,18 +424,18 @@ namespace GenericHid
 
                 case discovery_state.DISCOVERY_GET_INFO:
                     // Query device type
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_DEVICE_TYPE, out DALI_CMD, out DALI_DATA, out BStatus);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_DEVICE_TYPE, out DALI_CMD, out DALI_DATA, out responseExpected);
                     DALI_CMD |= (byte)(dev_addr << 1);
-                    fail_ok = WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
-                    if (fail_ok == true)
+                    answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                    if (answered == true)
                     {
                         setDaliDeviceListType(dev_addr, retByte1);
                     }
                     // Query version number
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_VERSION_NUMBER, out DALI_CMD, out DALI_DATA, out BStatus);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_VERSION_NUMBER, out DALI_CMD, out DALI_DATA, out responseExpected);
                     DALI_CMD |= (byte)(dev_addr << 1);
-                    fail_ok = WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
-                    if (fail_ok == true)
+                    answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                    if (answered == true)
                     {
                         setDaliDeviceListVersion(dev_addr, retByte1);
                     }
@@ -451,8 +451,8 @@ namespace GenericHid
 
                 case discovery_state.DISCOVERY_STOP:
                     // Terminate
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out BStatus);
-                    WriteToDali(DALI_CMD, DALI_DATA, BStatus, false, out retByte1, out retByte2);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
+                    WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
 
                     // With IDLE set, the timer is not re-enabled below. Clear is enabled only when
                     // rows exist, and the level query restarts only when its checkbox is set.

@@ -16,7 +16,7 @@ namespace GenericHid
                 byte STATUS = 0;
 
                 bool condition = false;
-                byte temp = 0;
+                byte answer = 0;
 
                 //eventAddr jako SHORT ADDR -> smernik jen na prv polovinu
                 byte address = (byte)(0x01 | ((0b1111111 & (rule.eventAddr * 2)) & 0xFE));
@@ -25,7 +25,7 @@ namespace GenericHid
                 Scheduler.commMutex.WaitOne();
                 try
                 {
-                    Program.Comm.WriteToDali(address, rule.eventCmd, true, true, out temp, out STATUS);
+                    Program.Comm.WriteToDali(address, rule.eventCmd, true, true, out answer, out STATUS);
                 }
                 finally
                 {
@@ -38,15 +38,15 @@ namespace GenericHid
                     switch (rule.condType)
                     {
                         case CondTypes.Equals:
-                            if (temp == rule.condValue)
+                            if (answer == rule.condValue)
                                 condition = true;
                             break;
                         case CondTypes.IsGreater:
-                            if (temp > rule.condValue)
+                            if (answer > rule.condValue)
                                 condition = true;
                             break;
                         case CondTypes.IsLess:
-                            if (temp < rule.condValue)
+                            if (answer < rule.condValue)
                                 condition = true;
                             break;
                     }
@@ -56,7 +56,7 @@ namespace GenericHid
                     condition = true;
                 }
 
-                // Only status 2 is a valid answer; without one temp holds no value of the event, so
+                // Only status 2 is a valid answer; without one, answer holds no value of the event, so
                 // nothing is sent.
                 if (condition && STATUS == 2)
                 {
@@ -88,15 +88,15 @@ namespace GenericHid
 
                     if (rule.actionPassValue)
                     {
-                        // temp holds the reply from the event query, so that value becomes the
+                        // answer holds the reply from the event query, so that value becomes the
                         // sent byte.
-                        commandSent = temp;
+                        commandSent = answer;
                     }
 
                     Scheduler.commMutex.WaitOne();
                     try
                     {
-                        Program.Comm.WriteToDali(address, commandSent, false, false, out temp, out STATUS);
+                        Program.Comm.WriteToDali(address, commandSent, false, false, out answer, out STATUS);
                     }
                     finally
                     {
