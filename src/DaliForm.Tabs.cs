@@ -794,7 +794,7 @@ namespace GenericHid
 
         private void vScrollBarDemoVal_Scroll(object sender, ScrollEventArgs e)
         {
-            double value = 100 - vScrollBarDemoVal.Value; ;
+            double value = 100 - vScrollBarDemoVal.Value;
             textBoxDemoVal.Text = value.ToString() + " %";
         }
 

@@ -7,7 +7,7 @@ using Xunit;
 namespace DaliMaster.Tests
 {
     /// <summary>
-    /// The bus jobs of the main window, run on the adapter stand-in.
+    /// What the main window does on the bus, run on the adapter stand-in.
     /// </summary>
     public class AdapterTests : IDisposable
     {
