@@ -38,9 +38,9 @@ namespace GenericHid
         {
             lock (opened)
             {
-                foreach (SafeFileHandle closed in new List<SafeFileHandle>(opened.Keys))
+                foreach (SafeFileHandle handle in new List<SafeFileHandle>(opened.Keys))
                 {
-                    if (closed.IsClosed) opened.Remove(closed);
+                    if (handle.IsClosed) opened.Remove(handle);
                 }
                 try
                 {
