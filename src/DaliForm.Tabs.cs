@@ -22,9 +22,9 @@ namespace GenericHid
             // how the sequence ends.
             timerDiscovery.Enabled = false;
             Boolean responseExpected;
-            byte DALI_CMD, DALI_DATA;
+            byte cmd_addr, cmd_code;
             Boolean answered;
-            byte retByte1, retByte2;
+            byte ret_data, ret_stat;
             uint address_counter;
             byte address16;
             Boolean existing_device_found;
@@ -41,16 +41,16 @@ namespace GenericHid
             {
                 case discovery_state.DISCOVERY_START:
                     // Terminate
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
-                    WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out cmd_addr, out cmd_code, out responseExpected);
+                    WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                     // Next step
                     discoveryState = discovery_state.DISCOVERY_TERMINATE;
                     timerDiscovery.Interval = 30;
                     break;
                 case discovery_state.DISCOVERY_TERMINATE:
                     // Initialise DALI
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_INITIALISE, out DALI_CMD, out DALI_DATA, out responseExpected);
-                    WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_INITIALISE, out cmd_addr, out cmd_code, out responseExpected);
+                    WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                     // Next step
                     discoveryState = discovery_state.DISCOVERY_INITIALISE;
                     timerDiscovery.Interval = 60;
@@ -61,11 +61,11 @@ namespace GenericHid
                         // if New Initialisation selected -> all existing DALI entries are deleted
                         clearDaliDeviceList();
                         // Reset data transfer register
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_DATA_TRANSFER_REGISTER_DTR, out DALI_CMD, out DALI_DATA, out responseExpected);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_DATA_TRANSFER_REGISTER_DTR, out cmd_addr, out cmd_code, out responseExpected);
                         // The list is cleared before DTR is loaded with 0xFF, which the next state
                         // stores as the short address by broadcast, so no stale rows survive a new
                         // initialisation.
-                        WriteToDali(DALI_CMD, 0xFF, responseExpected, false, out retByte1, out retByte2);
+                        WriteToDali(cmd_addr, 0xFF, responseExpected, false, out ret_data, out ret_stat);
                         // Next step
                         discoveryState = discovery_state.DISCOVERY_RESET_DTR;
                         timerDiscovery.Interval = 30;
@@ -90,31 +90,31 @@ namespace GenericHid
                                 }
                             }
                             // Query potential device
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_CONTROL_GEAR, out DALI_CMD, out DALI_DATA, out responseExpected);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_CONTROL_GEAR, out cmd_addr, out cmd_code, out responseExpected);
                             // The short address goes into bits 1..6, and bit 0 of the table's
-                            // command byte is kept. Address 5 adds 0x0A, and address 63 adds 0x7E.
-                            DALI_CMD |= (byte)((address_counter) << 1);
-                            answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            // address byte is kept. Address 5 adds 0x0A, and address 63 adds 0x7E.
+                            cmd_addr |= (byte)((address_counter) << 1);
+                            answered = WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             if (answered == true)
                             {
                                 if (existing_device_found == false)
                                 {
                                     createNewPlaceInDeviceList(address_counter);
                                     // and query type
-                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_DEVICE_TYPE, out DALI_CMD, out DALI_DATA, out responseExpected);
-                                    DALI_CMD |= (byte)((address_counter) << 1);
-                                    answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_DEVICE_TYPE, out cmd_addr, out cmd_code, out responseExpected);
+                                    cmd_addr |= (byte)((address_counter) << 1);
+                                    answered = WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                                     if (answered == true)
                                     {
-                                        setDaliDeviceListType(address_counter, retByte1);
+                                        setDaliDeviceListType(address_counter, ret_data);
                                     }
                                     // and query version
-                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_VERSION_NUMBER, out DALI_CMD, out DALI_DATA, out responseExpected);
-                                    DALI_CMD |= (byte)((address_counter) << 1);
-                                    answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_VERSION_NUMBER, out cmd_addr, out cmd_code, out responseExpected);
+                                    cmd_addr |= (byte)((address_counter) << 1);
+                                    answered = WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                                     if (answered == true)
                                     {
-                                        setDaliDeviceListVersion(address_counter, retByte1);
+                                        setDaliDeviceListVersion(address_counter, ret_data);
                                     }
                                 }
                                 else
@@ -148,12 +148,12 @@ namespace GenericHid
                             address_counter++;
                         }
                         // Cleanup steps
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
-                        WriteToDali(DALI_CMD, DALI_DATA, responseExpected, true, out retByte1, out retByte2);
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_INITIALISE, out DALI_CMD, out DALI_DATA, out responseExpected);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out cmd_addr, out cmd_code, out responseExpected);
+                        WriteToDali(cmd_addr, cmd_code, responseExpected, true, out ret_data, out ret_stat);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_INITIALISE, out cmd_addr, out cmd_code, out responseExpected);
                         // Unlike DISCOVERY_TERMINATE, initialise is sent here with 0xFF as data
-                        // instead of the table's DALI_DATA.
-                        WriteToDali(DALI_CMD, 0xFF, responseExpected, false, out retByte1, out retByte2);
+                        // instead of the table's code.
+                        WriteToDali(cmd_addr, 0xFF, responseExpected, false, out ret_data, out ret_stat);
                         // Next step
                         discoveryGroupAddress = 15;
                         discoveryState = discovery_state.DISCOVERY_REMOVE_FROM_GROUP;
@@ -163,10 +163,10 @@ namespace GenericHid
                     break;
                 case discovery_state.DISCOVERY_RESET_DTR:
                     // Store DTR as Short Address with Broadcast
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_STORE_DTR_AS_SHORT_ADDRESS, out DALI_CMD, out DALI_DATA, out responseExpected);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_STORE_DTR_AS_SHORT_ADDRESS, out cmd_addr, out cmd_code, out responseExpected);
                     // ORing 0xFE sets address bits 1..7 to the broadcast pattern and keeps bit 0
-                    // from the table's command byte.
-                    WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                    // from the table's address byte.
+                    WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                     // Next step
                     discoveryState = discovery_state.DISCOVERY_STORE_DTR_AS_SHORT_ADDRESS;
                     timerDiscovery.Interval = 60;
@@ -174,8 +174,8 @@ namespace GenericHid
                 case discovery_state.DISCOVERY_STORE_DTR_AS_SHORT_ADDRESS:
                     // Initiate removing from all groups
                     discoveryGroupAddress = 0;
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_0, out DALI_CMD, out DALI_DATA, out responseExpected);
-                    WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_0, out cmd_addr, out cmd_code, out responseExpected);
+                    WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                     // Next step
                     discoveryState = discovery_state.DISCOVERY_REMOVE_FROM_GROUP;
                     timerDiscovery.Interval = 60;
@@ -185,64 +185,64 @@ namespace GenericHid
                     switch (discoveryGroupAddress)
                     {
                         case 1:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_1, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_1, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 2:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_2, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_2, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 3:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_3, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_3, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 4:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_4, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_4, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 5:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_5, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_5, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 6:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_6, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_6, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 7:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_7, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_7, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 8:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_8, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_8, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 9:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_9, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_9, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 10:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_10, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_10, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 11:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_11, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_11, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 12:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_12, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_12, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 13:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_13, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_13, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 14:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_14, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_14, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 15:
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_15, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali((byte)(DALI_CMD | 0xFE), DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_REMOVE_FROM_GROUP_15, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali((byte)(cmd_addr | 0xFE), cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             break;
                         case 16:
                             // Upper is one past the largest 24-bit address. Current 0 against New
@@ -254,8 +254,8 @@ namespace GenericHid
                             discoverySearchAddrUpper = 0x1000000;
                             discoverySearchAddrLower = 0x0;
                             // Randomise
-                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_RANDOMISE, out DALI_CMD, out DALI_DATA, out responseExpected);
-                            WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                            findDaliCmdDetails(dali_cmd_number.DALI_CMD_RANDOMISE, out cmd_addr, out cmd_code, out responseExpected);
+                            WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                             // Next step
                             discoveryState = discovery_state.DISCOVERY_SEARCH_ADDR;
                             timerDiscovery.Interval = 60;
@@ -272,30 +272,30 @@ namespace GenericHid
                     {
                         discoverySearchAddrCurrent &= 0xFFFF00;
                         discoverySearchAddrCurrent |= (discoverySearchAddrNew & 0x0000FF);
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_L, out DALI_CMD, out DALI_DATA, out responseExpected);
-                        WriteToDali(DALI_CMD, (byte)(discoverySearchAddrCurrent & 0x0000FF), responseExpected, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_L, out cmd_addr, out cmd_code, out responseExpected);
+                        WriteToDali(cmd_addr, (byte)(discoverySearchAddrCurrent & 0x0000FF), responseExpected, false, out ret_data, out ret_stat);
                         timerDiscovery.Interval = 30;
                     }
                     else if ((discoverySearchAddrCurrent & 0x00FF00) != (discoverySearchAddrNew & 0x00FF00))
                     {
                         discoverySearchAddrCurrent &= 0xFF00FF;
                         discoverySearchAddrCurrent |= (discoverySearchAddrNew & 0x00FF00);
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_M, out DALI_CMD, out DALI_DATA, out responseExpected);
-                        WriteToDali(DALI_CMD, (byte)((discoverySearchAddrCurrent & 0x00FF00) >> 8), responseExpected, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_M, out cmd_addr, out cmd_code, out responseExpected);
+                        WriteToDali(cmd_addr, (byte)((discoverySearchAddrCurrent & 0x00FF00) >> 8), responseExpected, false, out ret_data, out ret_stat);
                         timerDiscovery.Interval = 30;
                     }
                     else if ((discoverySearchAddrCurrent & 0xFF0000) != (discoverySearchAddrNew & 0xFF0000))
                     {
                         discoverySearchAddrCurrent &= 0x00FFFF;
                         discoverySearchAddrCurrent |= (discoverySearchAddrNew & 0xFF0000);
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_H, out DALI_CMD, out DALI_DATA, out responseExpected);
-                        WriteToDali(DALI_CMD, (byte)((discoverySearchAddrCurrent & 0xFF0000) >> 16), responseExpected, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_SEARCH_ADDR_H, out cmd_addr, out cmd_code, out responseExpected);
+                        WriteToDali(cmd_addr, (byte)((discoverySearchAddrCurrent & 0xFF0000) >> 16), responseExpected, false, out ret_data, out ret_stat);
                         timerDiscovery.Interval = 30;
                     }
                     else
                     {
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_COMPARE, out DALI_CMD, out DALI_DATA, out responseExpected);
-                        answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_COMPARE, out cmd_addr, out cmd_code, out responseExpected);
+                        answered = WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
 
                         // At the top of the range, a reply means some gear without an address is
                         // still searching, and the window gets halved. No reply ends discovery.
@@ -313,8 +313,8 @@ namespace GenericHid
                             else
                             {
                                 // Terminate as Two devices with same address
-                                findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
-                                WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                                findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out cmd_addr, out cmd_code, out responseExpected);
+                                WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                                 // Next step
                                 discoveryState = discovery_state.DISCOVERY_STOP;
                                 timerDiscovery.Interval = 30;
@@ -340,10 +340,10 @@ namespace GenericHid
                                     // address16 is reused here to hold the address returned by
                                     // getNewDaliAddress.
                                     address16 = getNewDaliAddress();
-                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_PROGRAM_SHORT_ADDRESS, out DALI_CMD, out DALI_DATA, out responseExpected);
+                                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_PROGRAM_SHORT_ADDRESS, out cmd_addr, out cmd_code, out responseExpected);
                                     // The short address goes into bits 1..6 with bit 0 set. For
                                     // example, address 3 is sent as 0x07.
-                                    WriteToDali(DALI_CMD, (byte)((address16 << 1) | 1), responseExpected, false, out retByte1, out retByte2);
+                                    WriteToDali(cmd_addr, (byte)((address16 << 1) | 1), responseExpected, false, out ret_data, out ret_stat);
                                     discoveryState = discovery_state.DISCOVERY_PROGRAM_SHORT_ADDRESS;
                                     timerDiscovery.Interval = 30;
                                     }
@@ -351,8 +351,8 @@ namespace GenericHid
                                     {
                                         // Terminate 
                                         showErrorDialog("Too many DALI devices on the bus. Discovery terminated.");
-                                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
-                                        WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out cmd_addr, out cmd_code, out responseExpected);
+                                        WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                                         discoveryState = discovery_state.DISCOVERY_STOP;
                                         timerDiscovery.Interval = 30;
                                     }
@@ -392,14 +392,14 @@ namespace GenericHid
                     break;
                 case discovery_state.DISCOVERY_PROGRAM_SHORT_ADDRESS:
                     // Now query the device, should be at same address
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_SHORT_ADDRESS, out DALI_CMD, out DALI_DATA, out responseExpected);
-                    answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_SHORT_ADDRESS, out cmd_addr, out cmd_code, out responseExpected);
+                    answered = WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                     if (answered == true)
                     {
                         // The reply holds the address in the bits it was programmed into, so
                         // shifting right by one undoes the encoding: 0x07 gives 3. dev_addr is a
                         // field, and it carries this address into GET_INFO on the next tick.
-                        dev_addr = (byte)(retByte1 >> 1);
+                        dev_addr = (byte)(ret_data >> 1);
                         createNewPlaceInDeviceList(dev_addr);
                         // The random address recorded is the compare address at which the window
                         // closed.
@@ -407,14 +407,14 @@ namespace GenericHid
                         // Withdraw is sent only after the short address has been read back. The
                         // restarted search depends on this gear no longer answering compares. If
                         // the read-back fails, discovery stops instead.
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_WITHDRAW, out DALI_CMD, out DALI_DATA, out responseExpected);
-                        WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_WITHDRAW, out cmd_addr, out cmd_code, out responseExpected);
+                        WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                         discoveryState = discovery_state.DISCOVERY_GET_INFO;
                     }
                     else
                     {
-                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
-                        WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                        findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out cmd_addr, out cmd_code, out responseExpected);
+                        WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                         discoveryState = discovery_state.DISCOVERY_STOP;
                     }
 
@@ -424,20 +424,20 @@ namespace GenericHid
 
                 case discovery_state.DISCOVERY_GET_INFO:
                     // Query device type
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_DEVICE_TYPE, out DALI_CMD, out DALI_DATA, out responseExpected);
-                    DALI_CMD |= (byte)(dev_addr << 1);
-                    answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_DEVICE_TYPE, out cmd_addr, out cmd_code, out responseExpected);
+                    cmd_addr |= (byte)(dev_addr << 1);
+                    answered = WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                     if (answered == true)
                     {
-                        setDaliDeviceListType(dev_addr, retByte1);
+                        setDaliDeviceListType(dev_addr, ret_data);
                     }
                     // Query version number
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_VERSION_NUMBER, out DALI_CMD, out DALI_DATA, out responseExpected);
-                    DALI_CMD |= (byte)(dev_addr << 1);
-                    answered = WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_QUERY_VERSION_NUMBER, out cmd_addr, out cmd_code, out responseExpected);
+                    cmd_addr |= (byte)(dev_addr << 1);
+                    answered = WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
                     if (answered == true)
                     {
-                        setDaliDeviceListVersion(dev_addr, retByte1);
+                        setDaliDeviceListVersion(dev_addr, ret_data);
                     }
                     // Next address
                     discoverySearchAddrCurrent = 0x0;
@@ -451,8 +451,8 @@ namespace GenericHid
 
                 case discovery_state.DISCOVERY_STOP:
                     // Terminate
-                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out DALI_CMD, out DALI_DATA, out responseExpected);
-                    WriteToDali(DALI_CMD, DALI_DATA, responseExpected, false, out retByte1, out retByte2);
+                    findDaliCmdDetails(dali_cmd_number.DALI_CMD_TERMINATE, out cmd_addr, out cmd_code, out responseExpected);
+                    WriteToDali(cmd_addr, cmd_code, responseExpected, false, out ret_data, out ret_stat);
 
                     // With IDLE set, the timer is not re-enabled below. Clear is enabled only when
                     // rows exist, and the level query restarts only when its checkbox is set.
